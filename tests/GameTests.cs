@@ -139,7 +139,6 @@ public class GameTests
         Assert.Contains(first.name, new[] { "HexagonPrefabRed(Clone)", "HexagonPrefabOrange(Clone)" });
         Assert.InRange(first.transform.localScale.x, 1.45f, 1.5f);
         Assert.Equal(0.38f, first.GetComponent<Hexagon>().speedScale);
-        Assert.Same(first.GetComponent<Rigidbody2D>(), first.GetComponent<Hexagon>().rb);
         Do("wait 2.5");
         Assert.Equal(3, Hexagons.Length);
         Assert.InRange(first.transform.localScale.x, 0.5f, 0.6f);

@@ -249,10 +249,9 @@ namespace UnityEngine
             Collider2D colliderA = a.GetComponent<Collider2D>(), colliderB = b.GetComponent<Collider2D>();
             if (colliderA == null || colliderB == null || !a.activeInHierarchy || !b.activeInHierarchy)
                 return;
-            foreach (var behaviour in a.components.OfType<MonoBehaviour>().ToList())
-                Call(behaviour, "OnTriggerEnter2D", colliderB);
-            foreach (var behaviour in b.components.OfType<MonoBehaviour>().ToList())
-                Call(behaviour, "OnTriggerEnter2D", colliderA);
+            foreach (var (obj, other) in new[] { (a, colliderB), (b, colliderA) })
+                foreach (var behaviour in obj.components.OfType<MonoBehaviour>().ToList())
+                    Call(behaviour, "OnTriggerEnter2D", other);
         }
 
         // Unity calls these methods by name, private or not.

@@ -38,8 +38,8 @@ public class Player : MonoBehaviour
         scorecount = PlayerPrefs.GetFloat("scorecount");
         if(Input.touchCount > 0)
         {
-            // Acts only on the frame a touch lifts. Each tap therefore rotates once, by 300
-            // degrees per second times that frame's deltaTime.
+            // Acts only on the frame a touch lifts. Each tap therefore turns once, by one side of a
+            // hexagon (60 degrees) whatever the frame rate, and not at all while paused.
             if (Input.GetTouch(0).phase == TouchPhase.Ended)
             {
                 // The first tap also starts the round by enabling the spawners and hiding the
@@ -54,11 +54,11 @@ public class Player : MonoBehaviour
                 // exactly at the centre does nothing.
                 if(touch.x < TouchCount)
                 {
-                    player.transform.Rotate(Vector3.forward * 300 * Time.deltaTime);
+                    player.transform.Rotate(Vector3.forward * 60 * Time.timeScale);
                 }
                 else if (touch.x > TouchCount)
                 {
-                    player.transform.Rotate(new Vector3(0, 0, -300) * Time.deltaTime);
+                    player.transform.Rotate(new Vector3(0, 0, -60) * Time.timeScale);
                 }
             }
 

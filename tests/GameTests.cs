@@ -108,11 +108,15 @@ public class GameTests
         Assert.Equal(new[] { "TouchTo", "player" }, ShownOf("TouchTo", "Spawner", "SpawnPiece", "GameOver", "player"));
         Do("tap 100");
         Assert.Equal(new[] { "Spawner", "SpawnPiece", "player" }, ShownOf("TouchTo", "Spawner", "SpawnPiece", "GameOver", "player"));
-        Assert.Equal(5, Rotation, 3);
+        Assert.Equal(60, Rotation, 3);
         Do("tap 540");
-        Assert.Equal(5, Rotation, 3);
-        Do("tap 1000", "tap 1000");
-        Assert.Equal(355, Rotation, 3);
+        Assert.Equal(60, Rotation, 3);
+        // A slower device's frame: the tap turns the shape as far.
+        Input.touches.Add(new Touch { phase = TouchPhase.Ended, position = new Vector2(100, 0) });
+        Engine.Frame(1 / 30f);
+        Assert.Equal(120, Rotation, 3);
+        Do("tap 1000", "tap 1000", "tap 1000");
+        Assert.Equal(300, Rotation, 3);
     }
 
     [Fact]
@@ -215,7 +219,8 @@ public class GameTests
     [Fact]
     public void Pause_freezes_the_game_reprendre_goes_on_and_MenuPrincipale_returns_to_a_running_menu()
     {
-        Do("click play", "tap 100", "wait 0.05", "click pause");
+        Do("click play", "tap 100", "wait 0.05", "click pause", "tap 100");
+        Assert.Equal(60, Rotation, 3);
         var hexagon = Assert.Single(Hexagons);
         var scale = hexagon.transform.localScale.x;
         Do("wait 2");

@@ -48,15 +48,15 @@ public class Player : MonoBehaviour
                 Spawner.SetActive(true);
                 TouchTo.SetActive(false);
                 Vector2 touch = Input.GetTouch(0).position;
-                double TouchCount;
-                TouchCount = Screen.width / 2d;
+                double halfWidth;
+                halfWidth = Screen.width / 2d;
                 // The left half turns counterclockwise and the right half clockwise. A touch
                 // exactly at the centre does nothing.
-                if(touch.x < TouchCount)
+                if(touch.x < halfWidth)
                 {
                     player.transform.Rotate(Vector3.forward * 60 * Time.timeScale);
                 }
-                else if (touch.x > TouchCount)
+                else if (touch.x > halfWidth)
                 {
                     player.transform.Rotate(new Vector3(0, 0, -60) * Time.timeScale);
                 }
